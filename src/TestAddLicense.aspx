@@ -1,0 +1,1 @@
+<%@ Page CodeFile="TestAddLicense.aspx.cs" Inherits="TestAddLicense" %>

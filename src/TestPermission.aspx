@@ -1,0 +1,1 @@
+<%@ Page CodeFile="TestPermission.aspx.cs" Inherits="TestPermission" %>

@@ -1,0 +1,1 @@
+<%@ Page CodeFile="_Default.aspx.cs" Inherits="_Default" %>
